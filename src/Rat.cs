@@ -20,6 +20,11 @@ public partial class Rat : Agent
 
 	float translation_speed = 1.0f;
 	float rotation_speed = 1.0f;
+	public float start_x;
+	public float start_z;
+	Rigidbody rBody;
+	public CharacterController controller;
+	bool wallhit;
 
 
 	public override void OnEpisodeBegin()
