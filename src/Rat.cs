@@ -61,13 +61,13 @@ public partial class Rat : Agent
 		// Action 2 is a turn in radians, converted to degrees; 0.2 is about 11.5 degrees.
 		float angle_diff = vectorAction[2]*180f/3.1415927f;
 
-		Quaternion new_vec = Quaternion.Euler(0, transform.rotation.eulerAngles.y + rotation_speed*angle_diff, 0);
+		Quaternion new_rotation = Quaternion.Euler(0, transform.rotation.eulerAngles.y + rotation_speed*angle_diff, 0);
 
 
 		controller.Move(controlSignal * translation_speed);
 		// True only when the sides alone were hit.
 		wallhit = controller.collisionFlags == CollisionFlags.Sides;
-		transform.rotation = new_vec;
+		transform.rotation = new_rotation;
 
 		// Below zero means the agent fell off the arena.
 		if (transform.localPosition.y < 0)
