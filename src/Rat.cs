@@ -92,6 +92,6 @@ public partial class Rat : Agent
 			angle_diff = +0.2f;
 		}
 
-		actionsOut[2] = 0.0f + angle_diff;
+		actionsOut[2] = angle_diff;
 	}
 }
