@@ -44,7 +44,7 @@ public partial class Rat : Agent
 		vec_p.x = transform.position.x;
 		vec_p.y = transform.position.z;
 		// Heading in radians, 0 to 2π; e.g. 90 degrees gives 1.5708.
-		vec_p.z = 3.1415927f * transform.rotation.eulerAngles.y/180f;
+		vec_p.z = Mathf.PI * transform.rotation.eulerAngles.y/180f;
 		// One bool, then x, z and heading: four values, in this order.
 		sensor.AddObservation(wallhit);
 		sensor.AddObservation(vec_p);
@@ -59,7 +59,7 @@ public partial class Rat : Agent
 		controlSignal.z = vectorAction[1];
 
 		// Action 2 is a turn in radians, converted to degrees; 0.2 is about 11.5 degrees.
-		float angle_diff = vectorAction[2]*180f/3.1415927f;
+		float angle_diff = vectorAction[2]*180f/Mathf.PI;
 
 		Quaternion new_rotation = Quaternion.Euler(0, transform.rotation.eulerAngles.y + rotation_speed*angle_diff, 0);
 

@@ -45,6 +45,11 @@ namespace UnityEngine
 		public void Move(Vector3 motion) => transform.position += motion;
 	}
 
+	public static class Mathf
+	{
+		public const float PI = System.MathF.PI;
+	}
+
 	public static class Application
 	{
 		public static int targetFrameRate;
